@@ -182,6 +182,7 @@ public class Kod_AnasahneGui : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("Miktar_Para",30750);
 		kod_SesMerkezi = GameObject.FindGameObjectWithTag("SesMerkezi").GetComponent<Kod_SesMerkezi>();
+		StartCoroutine(InternetKontrol());
 	}
 	
 	public void OyunTipiSecim()

@@ -89,14 +89,14 @@ public class Kod_Arayuz_Oyunici : MonoBehaviour {
 	//OYUN DEVAM EDERKEN ÇALIŞACAK FONKSİYONLAR...
 	void Update () {
 		if (kod_OyunMerkezi.oyunDurumu == Kod_OyunMerkezi.OyunDurumu.Oynaniyor) {//oyun oynanıyor
-			if (kod_OyunMerkezi.oyunTipi == Kod_OyunMerkezi.OyunTipi.Arayuz) {
+			if (kod_OyunMerkezi.oyunTipi == Kod_OyunMerkezi.OyunTipi.Serbest) {
 				if (binaBilgigorulebilirMi && !binaBilgiAcikMi) {//aktif
 					NGUITools.SetActive (panel_BinaBilgiAcar, true);
 				} else{//pasif
 					NGUITools.SetActive (panel_BinaBilgiAcar, false);
 				}
 				
-				if(kod_OyunMerkezi.oyunTuru == Kod_OyunMerkezi.OyunTuru.Arayuz){
+				if(kod_OyunMerkezi.oyunTuru == Kod_OyunMerkezi.OyunTuru.Arabayla){
 					// velMag is in metres per second; 2.23694 turns it into miles per hour, so 10
 					// m/s shows as 22.
 					lbl_hiz.text = (kod_Araba_GercekveYapay.velMag * 2.23694f).ToString ("0");//Converted to MPH

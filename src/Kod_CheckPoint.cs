@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A track checkpoint, numbered from 1 by Kod_OyunMerkezi.GetKontrolNoktalari.
+/// </summary>
+public class Kod_CheckPoint : MonoBehaviour {
+    public int checkPointNumarasi;
+}
