@@ -1,45 +1,43 @@
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class OyunNoButonuTesti
+public class OyunNoButonuTesti : SahneTesti
 {
-    // J10: bir bolum butonu, yaninda Kod_AnasahneGui tasiyan "Arayuz"
+    // J10
     [Fact]
-    public void IlkDokunusParaYetinceBolumuSatinAlir()
+    public void IlkDokunusSatinAlirIkincisiAracSecimineGecer()
     {
-        PlayerPrefs.DeleteAll();
-        Kod_OyunNoButonu buton = null;
-        Kod_AnasahneGui gui = null;
-        Engine.RegisterScene("J10", () =>
-        {
-            gui = new GameObject("Arayuz") { tag = "Arayuz" }.AddComponent<Kod_AnasahneGui>();
-            gui.lbl_paraMiktari_harita = new GameObject("lbl_para").AddComponent<UILabel>();
-            var grup = new GameObject("Marmara");
-            var go = new GameObject("Bolum_1");
-            go.transform.parent = grup.transform;
-            buton = go.AddComponent<Kod_OyunNoButonu>();
-            buton.lbl_bolumFiyati = new GameObject("fiyat").AddComponent<UILabel>();
-            buton.lbl_bolumNo = new GameObject("no").AddComponent<UILabel>();
-            buton.spt_KilitGorseli = new GameObject("kilit").AddComponent<UISprite>();
-            buton.oyunNo = 1; buton.oyunBolgesi = "Marmara"; buton.bolumFiyati = 500;
-        });
-        Engine.LoadScene("J10");
-        buton.Start();
-        Assert.Equal("500", buton.lbl_bolumFiyati.text);
+        var gui = Menu();
+        gui.Buton_Login_Misafir();
+        gui.Marmara_Secildi();
+        Kare();
+        var buton = Buton("Marmara", 2);
+        var digerButon = Buton("Marmara", 1);
+        Assert.Equal("1000", buton.lbl_bolumFiyati.text);
 
-        PlayerPrefs.SetInt("Miktar_Para", 499);
+        PlayerPrefs.SetInt("Miktar_Para", 999);
         buton.Buton_OyunNo();
-        Assert.Equal(499, PlayerPrefs.GetInt("Miktar_Para"));
-        Assert.False(PlayerPrefs.HasKey("Buton_Marmara_1"));
-        Assert.False(buton.kilitliKalkmisMi);
+        Assert.Equal(999, PlayerPrefs.GetInt("Miktar_Para"));
+        Assert.False(PlayerPrefs.HasKey("Buton_Marmara_2"));
 
-        PlayerPrefs.SetInt("Miktar_Para", 600);
+        PlayerPrefs.SetInt("Miktar_Para", 1200);
         buton.Buton_OyunNo();
-        Assert.Equal(100, PlayerPrefs.GetInt("Miktar_Para"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Buton_Marmara_1"));
-        Assert.Equal("100", gui.lbl_paraMiktari_harita.text);
-        Assert.True(buton.kilitliKalkmisMi);
+        Assert.Equal(200, PlayerPrefs.GetInt("Miktar_Para"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Buton_Marmara_2"));
+        Assert.Equal("200", gui.lbl_paraMiktari_harita.text);
+        Assert.Equal("Panel_Harita YarisTuru Secim", gui.bulundugumuzPanel.name);
+
+        buton.Buton_OyunNo();
+        Assert.Equal("Panel_OynanacakAracSecim", gui.bulundugumuzPanel.name);
+        Assert.Equal("TurAtma", PlayerPrefs.GetString("SecilenOyunTuru"));
+        Assert.Equal("2_3_", PlayerPrefs.GetString("Secilen_yapayZekaTumNumaralar"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Secilen_TURsayisi"));
+        Assert.Equal(300, PlayerPrefs.GetInt("Secilen_bolumOdulu"));
+        Assert.False(digerButon.gameObject.activeSelf);
+
+        // haritaya geri donulunce satin alinmis (sari) gorunur
+        gui.PaneldenGeriGel();
+        Assert.Equal("Panel_Harita YarisTuru Secim", gui.bulundugumuzPanel.name);
+        Assert.Equal(new Color(1f, 0.92f, 0.016f), buton.spt_KilitGorseli.color);
     }
 }
