@@ -15,8 +15,8 @@ public static class Sahneler
     public static readonly Kod_OyunNoButonu[] Bolumler =
     {
         new Kod_OyunNoButonu { oyunNo = 1, oyunTuru = "Sureli", bolumFiyati = 500, SayacUstSayisi = 30, odul = 100 },
-        new Kod_OyunNoButonu { oyunNo = 2, oyunTuru = "TurAtma", bolumFiyati = 1000, yapayZekaSayisi = 2, yapayZekaTumNolar = "2_3_", TURsayisi = 2, odul = 300, gununHangiVakti = 1, havaNasil = 1 },
-        new Kod_OyunNoButonu { oyunNo = 3, oyunTuru = "Vitesli", bolumFiyati = 1500, yapayZekaSayisi = 1, yapayZekaTumNolar = "2_", nitroSayisi = 2, odul = 300 },
+        new Kod_OyunNoButonu { oyunNo = 2, oyunTuru = "TurAtma", bolumFiyati = 1000, yapayZekaSayisi = 1, yapayZekaTumNolar = "2_", TURsayisi = 2, odul = 300, gununHangiVakti = 1, havaNasil = 1 },
+        new Kod_OyunNoButonu { oyunNo = 3, oyunTuru = "Vitesli", bolumFiyati = 1500, yapayZekaSayisi = 2, yapayZekaTumNolar = "2_3_", nitroSayisi = 2, odul = 300 },
         new Kod_OyunNoButonu { oyunNo = 4, oyunTuru = "BinaBulma", bolumFiyati = 2000, hedefBinaNomuz = 2, SayacUstSayisi = 60, odul = 200 },
         new Kod_OyunNoButonu { oyunNo = 5, oyunTuru = "Kaydirma", bolumFiyati = 2500, SayacUstSayisi = 40, kaymaGerekSayi = 300, elFreniSayisi = 3, odul = 200 },
     };

@@ -30,7 +30,7 @@ public class OyunNoButonuTesti : SahneTesti
         buton.Buton_OyunNo();
         Assert.Equal("Panel_OynanacakAracSecim", gui.bulundugumuzPanel.name);
         Assert.Equal("TurAtma", PlayerPrefs.GetString("SecilenOyunTuru"));
-        Assert.Equal("2_3_", PlayerPrefs.GetString("Secilen_yapayZekaTumNumaralar"));
+        Assert.Equal("2_", PlayerPrefs.GetString("Secilen_yapayZekaTumNumaralar"));
         Assert.Equal(2, PlayerPrefs.GetInt("Secilen_TURsayisi"));
         Assert.Equal(300, PlayerPrefs.GetInt("Secilen_bolumOdulu"));
         Assert.False(digerButon.gameObject.activeSelf);

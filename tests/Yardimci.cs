@@ -23,6 +23,10 @@ public abstract class SahneTesti
         for (int i = 0; i < sayi; i++) Engine.Step(0.1f);
     }
 
+    /// <summary>What the physics would deliver when the vehicle touches the object's trigger.</summary>
+    protected static void Degdir(Component nesne, GameObject arac, string mesaj = "OnTriggerEnter") =>
+        nesne.gameObject.SendMessage(mesaj, arac.GetComponent<Collider>());
+
     protected static T Bul<T>(string etiket) => GameObject.FindGameObjectWithTag(etiket).GetComponent<T>();
 
     protected static Kod_AnasahneGui Menu()
@@ -45,6 +49,17 @@ public abstract class SahneTesti
         Buton("Marmara", bolumNo).Buton_OyunNo();
         Buton("Marmara", bolumNo).Buton_OyunNo();
         return gui;
+    }
+
+    /// <summary>Free drive (game 501) with the free car.</summary>
+    protected static Kod_Arayuz_Oyunici SerbestSurus()
+    {
+        var gui = Menu();
+        gui.Serbest_Tipi_Secildi();
+        gui.Arabayla_Turu_Secildi();
+        gui.AraciSectimYarisiBaslat();
+        Kare(2);
+        return Bul<Kod_Arayuz_Oyunici>("Arayuz");
     }
 
     /// <summary>Starts a Marmara level with the free car and plays through the countdown.</summary>

@@ -21,7 +21,7 @@ public class YarisBaslatmaTesti : SahneTesti
         Assert.Equal(5000, oyuncu.GetComponent<VehicleParent>().arabaFiyati);
         Assert.Contains(GameObject.FindGameObjectsWithTag("XdogmaNoktasi"), d =>
             d.transform.parent.name == "2_TurAtma_OG" && Vector3.Distance(d.transform.position, oyuncu.transform.position) < 0.01f);
-        Assert.Equal(2, GameObject.FindGameObjectsWithTag("AI").Length);
+        Assert.Single(GameObject.FindGameObjectsWithTag("AI"));
 
         var merkez = Bul<Kod_OyunMerkezi>("OyunMerkezi");
         Kare(45);
