@@ -17,7 +17,6 @@ public static class Program
         // Oyunun adresleri bu makinedeki anket sunucusu yerine gecen programa gider.
         if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("http_proxy")))
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:8089");
-        PlayerPrefs.SetString("SecilenOyunTipi", "Yaris");
         Sahneler.Kaydet();
 
         Engine.LoadScene("AnaSahne");

@@ -63,7 +63,7 @@ namespace UnityEngine
         public static int sleepTimeout = SleepTimeout.SystemSetting;
     }
 
-    public enum KeyCode { None, Escape, Menu }
+    public enum KeyCode { Escape, Menu }
 
     /// <summary>Set by the host for one frame.</summary>
     public static class Input
@@ -76,7 +76,7 @@ namespace UnityEngine
         internal static void EndFrame() => down.Clear();
     }
 
-    public enum EventType { Repaint, Layout }
+    public enum EventType { Repaint }
     public class Event
     {
         public EventType type;
