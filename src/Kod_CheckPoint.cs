@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// A track checkpoint, numbered from 1 by Kod_OyunMerkezi.GetKontrolNoktalari. A vehicle counts
 /// only its next checkpoint in order: each raises its siralamaDegeri by one, and the last one of
-/// the track completes a lap. The first vehicle to complete the level's laps ends the game.
+/// the track completes a lap. The first vehicle to complete the level's laps ends the game; in a
+/// Kaydirma level the player's finish wins only once the drift target is met (kaymaYeterliMi).
 /// </summary>
 public class Kod_CheckPoint : MonoBehaviour {
     public int checkPointNumarasi;
@@ -31,7 +32,8 @@ public class Kod_CheckPoint : MonoBehaviour {
             // Levels without a lap count finish after one lap.
             if (arac.gecilenLapSayisi >= Mathf.Max(1, kod_OyunMerkezi.oyunLapSayisi) && kod_OyunMerkezi.oyunDurumu == Kod_OyunMerkezi.OyunDurumu.Oynaniyor)
             {
-                kod_OyunMerkezi.OyunBitirilsin(arac.tag == "oyuncu", 3, arac.arabaIsmi);
+                bool kaymaTamamMi = kod_OyunMerkezi.oyunTuru != Kod_OyunMerkezi.OyunTuru.Kaydirma || kod_OyunMerkezi.kod_Arayuz_Oyunici.kaymaYeterliMi;
+                kod_OyunMerkezi.OyunBitirilsin(arac.tag == "oyuncu" && kaymaTamamMi, 3, arac.arabaIsmi);
             }
         }
     }

@@ -69,11 +69,20 @@ public class OyunTesti : SahneTesti
         Input.acceleration = Vector3.zero;
     }
 
-    // J18: kaydirma puani, tekerlerin tutunmasi
+    // J18, J21: kaydirma puani, tekerlerin tutunmasi; hedef tutmadan bitis kaybettirir
     [Fact]
-    public void KaydirmaPuaniHedefeUlasincaTamam()
+    public void KaydirmaPuaniHedefeUlasincaTamamVeBitisKazandirir()
     {
         var hud = Oyna(5);
+        foreach (var nokta in hud.kod_OyunMerkezi.KontrolNoktalari) Degdir(nokta, hud.arabamiz);
+        Assert.False(hud.kod_OyunMerkezi.oyunuKazandikMi);
+        Kare();
+        Assert.Equal("Kaybettin!", hud.lbl_SonucYazi.text);
+        Assert.False(PlayerPrefs.HasKey("Marmara_5_gecildiMi"));
+
+        hud.Buton_YenidenOyna();
+        Kare(61);
+        hud = Bul<Kod_Arayuz_Oyunici>("Arayuz");
         var tekerler = Oyuncu.GetComponentsInChildren<Wheel>();
         Assert.Equal(new[] { 4f, 4f, 2f, 2f }, tekerler.Select(t => t.sidewaysFriction));
         var kayma = Oyuncu.GetComponent<StuntDetect>();
@@ -86,6 +95,9 @@ public class OyunTesti : SahneTesti
         Kare();
         Assert.Equal("Tamam", hud.lbl_kaydirmaPuani.text);
         Assert.True(hud.kaymaYeterliMi);
+        foreach (var nokta in hud.kod_OyunMerkezi.KontrolNoktalari) Degdir(nokta, hud.arabamiz);
+        Assert.True(hud.kod_OyunMerkezi.oyunuKazandikMi);
+        Assert.Equal(1, PlayerPrefs.GetInt("Marmara_5_gecildiMi"));
     }
 
     // J19, J22 ve OyunBittiIslemleri: sira puani, odul, bir kez eklenmesi
