@@ -180,7 +180,7 @@ public class Kod_AnasahneGui : MonoBehaviour
 	// Use this for initialization
 	public void Start ()
 	{
-		PlayerPrefs.SetInt("Miktar_Para",30750);
+		PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para",30750));
 		kod_SesMerkezi = GameObject.FindGameObjectWithTag("SesMerkezi").GetComponent<Kod_SesMerkezi>();
 		StartCoroutine(InternetKontrol());
 	}
@@ -793,7 +793,7 @@ public class Kod_AnasahneGui : MonoBehaviour
 				PlayerPrefs.SetInt("SecilenAracNumarasi",ekrandakiAracinIndeksi);
 				aracSabitlemeNoktasi.gameObject.SetActive(false) ;
 				PaneleGit(Panel_OyunYukleniyor);
-				PlayerPrefs.SetString("DilTuruAyari", "Türkce");
+				PlayerPrefs.SetString("DilTuruAyari", PlayerPrefs.GetString("DilTuruAyari", "Türkce"));
 				Application.LoadLevelAsync(PlayerPrefs.GetString("SecilenOyunBolgesi","Marmara"));
 			}
 			else
@@ -844,6 +844,7 @@ public class Kod_AnasahneGui : MonoBehaviour
 					PlayerPrefs.SetInt("AlindiMi_"+_vp.arabaIsmi,1);
 					NGUITools.SetActive(spt_buton_aracKilit.gameObject, false);
 					lbl_aracFiyati_aracSecim.text = " " ;
+					lbl_paraMiktari_aracSecim.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString() ;
 					arabaylaYarisilabilirMi = true ;
 				}
 				else
@@ -882,8 +883,10 @@ public class Kod_AnasahneGui : MonoBehaviour
 			if(_ozSayisal < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
 			{
 				PlayerPrefs.SetString("ozellik_hiz_"+_aAdi,(_ozet+1).ToString());
+				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_ozSayisal);
+				lbl_paraMiktari_aracSecim.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString() ;
 				//bar'ı arttır
-				sld_arac_hiz.value = _ozet+0.166666666f;
+				sld_arac_hiz.value = (_ozet+1)*0.166666666f;
 				// The label shows the price of the next step. For example, after rising to level 2
 				// it shows 1000.
 				lbl_ozArttir_hiz.text = (500*Mathf.Pow(2,_ozet+1-1)).ToString();
@@ -916,8 +919,10 @@ public class Kod_AnasahneGui : MonoBehaviour
 			if(_ozSayisal < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
 			{
 				PlayerPrefs.SetString("ozellik_guc_"+_aAdi,(_ozet+1).ToString());
+				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_ozSayisal);
+				lbl_paraMiktari_aracSecim.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString() ;
 				//bar'ı arttır
-				sld_arac_guc.value = _ozet+0.166666666f;
+				sld_arac_guc.value = (_ozet+1)*0.166666666f;
 				lbl_ozArttir_guc.text = (500*Mathf.Pow(2,_ozet+1-1)).ToString();
 				kod_SesMerkezi.IstenenSesiCalistir(0);
 			}
@@ -948,8 +953,10 @@ public class Kod_AnasahneGui : MonoBehaviour
 			if(_ozSayisal < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
 			{
 				PlayerPrefs.SetString("ozellik_donus_"+_aAdi,(_ozet+1).ToString());
+				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_ozSayisal);
+				lbl_paraMiktari_aracSecim.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString() ;
 				//bar'ı arttır
-				sld_arac_donus.value = _ozet+0.166666666f;
+				sld_arac_donus.value = (_ozet+1)*0.166666666f;
 				lbl_ozArttir_donus.text = (500*Mathf.Pow(2,_ozet+1-1)).ToString();
 				kod_SesMerkezi.IstenenSesiCalistir(0);
 			}

@@ -475,14 +475,15 @@ public class Kod_Arayuz_Oyunici : MonoBehaviour {
 		
 		NGUITools.SetActive (panel_BinaBilgiAcar, false);
 
-		// If the language is none of these three, binaGelenBilgiler keeps its previous contents,
-		// and the lines below read index 0 and 1 from it; the list must hold at least two entries.
+		// Any other language (Arabic, for example) shows the English text.
 		if(Localization.language == "Türkçe"){
 			binaGelenBilgiler = kod_BinaBilgi.BinaBilgileriDondur_Turkce (dokundugumuzBinaNo);
 		} else if(Localization.language == "English"){
 			binaGelenBilgiler = kod_BinaBilgi.BinaBilgileriDondur_English (dokundugumuzBinaNo);
 		} else if(Localization.language == "Français"){
 			binaGelenBilgiler = kod_BinaBilgi.BinaBilgileriDondur_Francais (dokundugumuzBinaNo);
+		} else {
+			binaGelenBilgiler = kod_BinaBilgi.BinaBilgileriDondur_English (dokundugumuzBinaNo);
 		}
 
 		binaBilgi_baslik.text = binaGelenBilgiler [0];

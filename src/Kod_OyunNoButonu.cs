@@ -93,7 +93,7 @@ public class Kod_OyunNoButonu : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("Miktar_Para", oyuncununParasi - bolumFiyati);
                 PlayerPrefs.SetInt("Buton_"+oyunBolgesi+"_" + oyunNo.ToString(), 1);
-                spt_KilitGorseli.color = Color.green;
+                spt_KilitGorseli.color = new Color(1f, 0.92f,0.016f);
                 lbl_bolumFiyati.text = " ";
                 kod_AnasahneGui.lbl_paraMiktari_harita.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString();
                 kilitliKalkmisMi = true;

@@ -85,20 +85,20 @@ public class Kod_RadarArrows : MonoBehaviour
                 Vector3 target = objective.transform.position + circleVector * distanceAbove;
                 Vector3 viewportPoint = cam.WorldToViewportPoint(target);
 
-                // A point behind the camera projects mirrored, so flipping x and y keeps the arrow
-                // on the correct side.
+                // A point behind the camera projects mirrored through the screen centre, so
+                // mirroring x and y around 0.5 keeps the arrow on the correct side.
                 if (viewportPoint.z < 0)
                 {
                     //back of the camera, mirror our coordinates (reflect      
-                    viewportPoint.x *= -1;
-                    viewportPoint.y *= -1;
+                    viewportPoint.x = 1 - viewportPoint.x;
+                    viewportPoint.y = 1 - viewportPoint.y;
                 }
 
                 // Behind-camera points outside the central blind-spot box get an arrow. A point
                 // behind the camera that lands inside the box is skipped, which avoids flicker.
                 if ((viewportPoint.z > 0) || ((viewportPoint.z < 0)
-                    && ((viewportPoint.x > 0.5 + (blindSpot / 2)) || (viewportPoint.x < 0.5 - (blindSpot / 2))) &&
-                        ((viewportPoint.y < 0.5 - (blindSpot / 2)) || (viewportPoint.y > 0.5 + (blindSpot / 2)))))
+                    && (((viewportPoint.x > 0.5 + (blindSpot / 2)) || (viewportPoint.x < 0.5 - (blindSpot / 2))) ||
+                        ((viewportPoint.y < 0.5 - (blindSpot / 2)) || (viewportPoint.y > 0.5 + (blindSpot / 2))))))
                 {
 
                     float x = viewportPoint.x * cam.pixelWidth;

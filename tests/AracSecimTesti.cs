@@ -92,6 +92,8 @@ public class AracSecimTesti : SahneTesti
         gui.ilerdekiArac();
         gui.geridekiArac();
         Assert.Equal(" ", gui.lbl_aracFiyati_aracSecim.text);
+        Menu();
+        Assert.Equal(0, PlayerPrefs.GetInt("Miktar_Para"));
     }
 
     // J14: fiyat her seviyede ikiye katlanir, para fiyattan buyuk olmali, en fazla 6. seviye
@@ -111,6 +113,7 @@ public class AracSecimTesti : SahneTesti
         Assert.Equal(new[] { "1000", "2000", "4000", "8000", "16000" }, fiyatlar.ToArray());
         Assert.Equal("tiklama", sesler.Last().name);
         Assert.Equal("6", PlayerPrefs.GetString("ozellik_hiz_Serce"));
+        Assert.Equal(100000 - 15500, PlayerPrefs.GetInt("Miktar_Para"));
         gui.Buton_OzellikArtir_Hiz();
         Assert.Equal("6", PlayerPrefs.GetString("ozellik_hiz_Serce"));
         Assert.Equal("yanlis", sesler.Last().name);

@@ -47,6 +47,9 @@ public class KontrolNoktasiVeBinaTesti : SahneTesti
         Kare();
         Assert.True(hud.panel_BinaBilgiAcar.activeSelf);
 
+        Localization.language = "Arabic";
+        hud.Buton_BinaBilgiAc();
+        Assert.Equal("Galata Tower", hud.binaBilgi_baslik.text);
         Localization.language = "English";
         hud.Buton_BinaBilgiAc();
         Kare(5);

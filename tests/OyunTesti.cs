@@ -241,6 +241,9 @@ public class OyunTesti : SahneTesti
         kamera.transform.position = new Vector3(hedef.x + 150, 100, hedef.z + 200);
         Kare();
         Assert.Equal(0f, Graphics.drawn.Single().rect.x, 1);
+        kamera.transform.position = new Vector3(hedef.x - 150, hedef.y + 20, hedef.z + 200);
+        Kare();
+        Assert.Equal(1250f, Graphics.drawn.Single().rect.x, 1);
 
         kamera.transform.position = new Vector3(hedef.x - 1000, 0, hedef.z - 10);
         Kare();

@@ -7,6 +7,7 @@ public class YarisBaslatmaTesti : SahneTesti
     [Fact]
     public void KilitliAraclaYuklenmezSatinAlinmislaBolgeYuklenirVeGeriSayimlaBaslar()
     {
+        PlayerPrefs.SetString("DilTuruAyari", "English");
         var gui = AracSecimine(2);
         gui.ilerdekiArac();
         gui.AraciSectimYarisiBaslat();
@@ -17,6 +18,7 @@ public class YarisBaslatmaTesti : SahneTesti
         gui.AraciSectimYarisiBaslat();
         Kare();
         Assert.Equal("Marmara", Application.loadedLevelName);
+        Assert.Equal("English", PlayerPrefs.GetString("DilTuruAyari"));
         var oyuncu = GameObject.FindGameObjectWithTag("oyuncu");
         Assert.Equal(5000, oyuncu.GetComponent<VehicleParent>().arabaFiyati);
         Assert.Contains(GameObject.FindGameObjectsWithTag("XdogmaNoktasi"), d =>
