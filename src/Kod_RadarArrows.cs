@@ -33,8 +33,7 @@ public class Kod_RadarArrows : MonoBehaviour
         // Without a camera or an arrow texture, errorless stays false and nothing is drawn.
         if (gameObject.GetComponent<Camera>())//if the object the script is attached to have camera component
         {
-            Camera cm = gameObject.GetComponent<Camera>();//camera manager
-            cam = cm;
+            cam = gameObject.GetComponent<Camera>();
             if (arrow != null)
             {
                 errorless = true;
@@ -77,10 +76,10 @@ public class Kod_RadarArrows : MonoBehaviour
             foreach (GameObject objective in objectives)
             {
 
-                // Despite its name, this holds an angle in degrees. For example, hoverAngle 270
-                // gives 90 degrees, which puts the hover point straight up from the target.
-                float sin = hoverAngle - 180f;
-                float angleRad = sin * Mathf.Deg2Rad;
+                // hoverAngle 270 gives 90 degrees, which puts the hover point straight up from the
+                // target.
+                float angleDeg = hoverAngle - 180f;
+                float angleRad = angleDeg * Mathf.Deg2Rad;
                 Vector3 circleVector = cam.transform.right * Mathf.Cos(angleRad) + cam.transform.up * Mathf.Sin(angleRad);
                 Vector3 target = objective.transform.position + circleVector * distanceAbove;
                 Vector3 viewportPoint = cam.WorldToViewportPoint(target);
@@ -124,9 +123,9 @@ public class Kod_RadarArrows : MonoBehaviour
                     {
                         float sinOffset = Mathf.Sin(angleRad) * size;
                         float cosOffset = Mathf.Cos(angleRad) * size;
-                        GUIUtility.RotateAroundPivot(-sin + 180f, new Vector2(x + cosOffset, y - sinOffset));
+                        GUIUtility.RotateAroundPivot(-angleDeg + 180f, new Vector2(x + cosOffset, y - sinOffset));
                         Graphics.DrawTexture(new Rect(x + cosOffset, y - sinOffset - halfSize, size, size), arrow, null);
-                        GUIUtility.RotateAroundPivot(sin - 180f, new Vector2(x + cosOffset, y - sinOffset));
+                        GUIUtility.RotateAroundPivot(angleDeg - 180f, new Vector2(x + cosOffset, y - sinOffset));
                     }
 
                 }
@@ -138,14 +137,14 @@ public class Kod_RadarArrows : MonoBehaviour
     float CalculateAngle(float x1, float y1, float x2, float y2)
     {
 
-        float child = x2 - x1;
-        float adjacent = y2 - y1;
-        // If child is 0, the division gives infinity and Atan returns +-90 degrees. The added 180
-        // degrees covers the left half that Atan cannot tell apart.
-        float tanTheta = Mathf.Atan(adjacent / child);
-        float angleDegrees = tanTheta * 180 / Mathf.PI;
+        float adjacent = x2 - x1;
+        float opposite = y2 - y1;
+        // If adjacent is 0, the division gives infinity and Atan returns +-90 degrees. The added
+        // 180 degrees covers the left half that Atan cannot tell apart.
+        float angleRadians = Mathf.Atan(opposite / adjacent);
+        float angleDegrees = angleRadians * 180 / Mathf.PI;
 
-        if (child < 0)
+        if (adjacent < 0)
             angleDegrees += 180;
 
         return angleDegrees;
@@ -156,11 +155,11 @@ public class Kod_RadarArrows : MonoBehaviour
     Vector2 ProjectToEdge(float x2, float y2)
     {
 
-        float backwardsSlope = (x2 - (cam.pixelWidth / 2));
-        float forwardSlope = (y2 - (cam.pixelHeight / 2));
+        float deltaX = (x2 - (cam.pixelWidth / 2));
+        float deltaY = (y2 - (cam.pixelHeight / 2));
         // A steeper slope than the screen's height/width ratio means the ray leaves through the
         // top or bottom edge.
-        float slope = forwardSlope / backwardsSlope;
+        float slope = deltaY / deltaX;
 
         //Declare a new Vector2 for the point on the edge of the cameras viewport
         Vector2 edgePoint = new Vector2(0, 0);
@@ -171,9 +170,9 @@ public class Kod_RadarArrows : MonoBehaviour
         {
 
             //Give the arrow a hover offset from the edge of the screen
-            float offSet = (yCenter - halfSize) / forwardSlope;
+            float offSet = (yCenter - halfSize) / deltaY;
 
-            if (forwardSlope < 0)
+            if (deltaY < 0)
             {
                 //arrow hovers at the top of the screen
                 edgePoint.y = halfSize;
@@ -184,15 +183,15 @@ public class Kod_RadarArrows : MonoBehaviour
                 //arrow hovers at bottom
                 edgePoint.y = cam.pixelHeight - halfSize;
             }
-            edgePoint.x = xCenter + (backwardsSlope * offSet);
+            edgePoint.x = xCenter + (deltaX * offSet);
         }
         else
         { //Point is left or right
 
             //Give the arrow a hover offset from the edge of the screen
-            float offSet = (xCenter - halfSize) / backwardsSlope;
+            float offSet = (xCenter - halfSize) / deltaX;
 
-            if (backwardsSlope < 0)
+            if (deltaX < 0)
             {
                 //arrow hovers on left
                 edgePoint.x = halfSize;
@@ -203,7 +202,7 @@ public class Kod_RadarArrows : MonoBehaviour
                 //arrow hovers on right
                 edgePoint.x = cam.pixelWidth - halfSize;
             }
-            edgePoint.y = yCenter + (forwardSlope * offSet);
+            edgePoint.y = yCenter + (deltaY * offSet);
         }
 
         return edgePoint;
