@@ -352,17 +352,17 @@ public class Kod_Arayuz_Oyunici : MonoBehaviour {
 			
 			Kod_RadarArrows[] ekranDisindakiRadarlar = Camera.main.GetComponents<Kod_RadarArrows> ();
 			
-			foreach (Kod_RadarArrows colCikanRadarlar in ekranDisindakiRadarlar){
-				colCikanRadarlar.enabled = false;
+			foreach (Kod_RadarArrows radar in ekranDisindakiRadarlar){
+				radar.enabled = false;
 			}
 			
-			int sureliKazanc2 = kod_Araba_GercekveYapay.arabaPuani + (Mathf.RoundToInt (kalanSure) * kalanSureCarpani);
-			PlayerPrefs.SetInt ("Miktar_Puan", PlayerPrefs.GetInt ("Miktar_Puan", 0) + sureliKazanc2);
-			lbl_puan.text = sureliKazanc2.ToString ();//ki->textext=string, değişken=int olduğundan dolayı;
+			int binaBulmaKazanc = kod_Araba_GercekveYapay.arabaPuani + (Mathf.RoundToInt (kalanSure) * kalanSureCarpani);
+			PlayerPrefs.SetInt ("Miktar_Puan", PlayerPrefs.GetInt ("Miktar_Puan", 0) + binaBulmaKazanc);
+			lbl_puan.text = binaBulmaKazanc.ToString ();//ki->textext=string, değişken=int olduğundan dolayı;
 			
-			int arabaninKazancParaSureli2 = kod_Araba_GercekveYapay.arabaParasi + PlayerPrefs.GetInt ("Secilen_bolumOdulu", 0);
-			PlayerPrefs.SetInt ("Miktar_Para", PlayerPrefs.GetInt ("Miktar_Para", 0) + arabaninKazancParaSureli2);
-			lbl_para.text = arabaninKazancParaSureli2.ToString ();
+			int arabaninKazancParaBinaBulma = kod_Araba_GercekveYapay.arabaParasi + PlayerPrefs.GetInt ("Secilen_bolumOdulu", 0);
+			PlayerPrefs.SetInt ("Miktar_Para", PlayerPrefs.GetInt ("Miktar_Para", 0) + arabaninKazancParaBinaBulma);
+			lbl_para.text = arabaninKazancParaBinaBulma.ToString ();
 			
 			NGUITools.SetActive (panel_BittiPuanlama, true);
 			NGUITools.SetActive (panel_BittiButonlari, true);
@@ -372,13 +372,13 @@ public class Kod_Arayuz_Oyunici : MonoBehaviour {
 			NGUITools.SetActive (panel_Sayac, false);
 			NGUITools.SetActive (panel_Kaydirma_Gostergeleri, false);
 			
-			int sureliKazanc3 = kod_Araba_GercekveYapay.arabaPuani + (Mathf.RoundToInt (kalanSure) * kalanSureCarpani);
-			PlayerPrefs.SetInt ("Miktar_Puan", PlayerPrefs.GetInt ("Miktar_Puan", 0) + sureliKazanc3);
-			lbl_puan.text = sureliKazanc3.ToString ();//ki->textext=string, değişken=int olduğundan dolayı;
+			int kaydirmaKazanc = kod_Araba_GercekveYapay.arabaPuani + (Mathf.RoundToInt (kalanSure) * kalanSureCarpani);
+			PlayerPrefs.SetInt ("Miktar_Puan", PlayerPrefs.GetInt ("Miktar_Puan", 0) + kaydirmaKazanc);
+			lbl_puan.text = kaydirmaKazanc.ToString ();//ki->textext=string, değişken=int olduğundan dolayı;
 			
-			int arabaninKazancParaSureli3 = kod_Araba_GercekveYapay.arabaParasi + PlayerPrefs.GetInt ("Secilen_bolumOdulu", 0);
-			PlayerPrefs.SetInt ("Miktar_Para", PlayerPrefs.GetInt ("Miktar_Para", 0) + arabaninKazancParaSureli3);
-			lbl_para.text = arabaninKazancParaSureli3.ToString ();
+			int arabaninKazancParaKaydirma = kod_Araba_GercekveYapay.arabaParasi + PlayerPrefs.GetInt ("Secilen_bolumOdulu", 0);
+			PlayerPrefs.SetInt ("Miktar_Para", PlayerPrefs.GetInt ("Miktar_Para", 0) + arabaninKazancParaKaydirma);
+			lbl_para.text = arabaninKazancParaKaydirma.ToString ();
 			
 			NGUITools.SetActive (panel_BittiPuanlama, true);
 			NGUITools.SetActive (panel_BittiButonlari, true);
@@ -722,15 +722,12 @@ public class Kod_Arayuz_Oyunici : MonoBehaviour {
 
 	//TUR ATMA OYUNUNDAKİ SIRA PANELİ İÇİN...
 	public void SiralamaListesiDuzenle(){
-		List<Transform> cikisListesi = new List<Transform> ();
-		// This takes the manager's list itself, not a copy; the new list made above is discarded.
-		// Cars appear in list order, and lblListeSiralama needs at least as many labels as there
-		// are cars.
-		cikisListesi = kod_OyunMerkezi.olusturulanTumArabalarListesi;
+		// This takes the manager's list itself, not a copy. Cars appear in list order, and
+		// lblListeSiralama needs at least as many labels as there are cars.
+		List<Transform> cikisListesi = kod_OyunMerkezi.olusturulanTumArabalarListesi;
 		
 		for (int i = 0; i < cikisListesi.Count; i++) {
-			string z_arabaAdi = cikisListesi [i].GetComponent<VehicleParent> ().arabaIsmi;
-			lblListeSiralama [i].text = z_arabaAdi;//Listedeki textlere (çıkış sırasına) oyunculardan çıkış sırasını giriyoruz..
+			lblListeSiralama [i].text = cikisListesi [i].GetComponent<VehicleParent> ().arabaIsmi;//Listedeki textlere (çıkış sırasına) oyunculardan çıkış sırasını giriyoruz..
 		}
 	}
 

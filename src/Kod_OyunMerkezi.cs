@@ -103,8 +103,7 @@ public class Kod_OyunMerkezi : MonoBehaviour
     /// </summary>
     void DogmaNoktalariniBul()//olusturulacak arabalar hep dogma noktalarindan cikarilarak devam eder
     {
-        GameObject[] dogmaStandlari = new GameObject[10];
-        dogmaStandlari = GameObject.FindGameObjectsWithTag("dogmaNoktasi");
+        GameObject[] dogmaStandlari = GameObject.FindGameObjectsWithTag("dogmaNoktasi");
         dogmaNoktalari.Clear();
         foreach (GameObject kontroldekiDogmaNoktasi in dogmaStandlari)
         {
@@ -362,9 +361,9 @@ public class Kod_OyunMerkezi : MonoBehaviour
             int ayirma_Sayisi = 0;
             // The number of "_" separators equals the number of cars to spawn, so a trailing
             // separator is required.
-            foreach (char car in yapayZekaTumNumaralar)
+            foreach (char karakter in yapayZekaTumNumaralar)
             {
-                if (car == '_')
+                if (karakter == '_')
                 {
                     ayirma_Sayisi++;
                 }
@@ -399,20 +398,20 @@ public class Kod_OyunMerkezi : MonoBehaviour
     {
         hedefBinaNo = PlayerPrefs.GetInt("Secilen_hedefBinaNo");
         GameObject[] tumBinalar = GameObject.FindGameObjectsWithTag("pBina");
-        foreach (GameObject binaSeciciler in tumBinalar)
+        foreach (GameObject bina in tumBinalar)
         {
-            if (binaSeciciler.GetComponent<Kod_BinaPrefabi>().binanumarasi == hedefBinaNo)
+            if (bina.GetComponent<Kod_BinaPrefabi>().binanumarasi == hedefBinaNo)
             {
-                hedefBina = binaSeciciler;
+                hedefBina = bina;
                 break;
             }
         }
         hedefBina.tag = "HedefBina";
         // Turns on every radar-arrow component on the main camera.
-        Kod_RadarArrows[] kamerakapaliValilersag = Camera.main.GetComponents<Kod_RadarArrows>();
-        foreach (Kod_RadarArrows kcs in kamerakapaliValilersag)
+        Kod_RadarArrows[] kameradakiRadarlar = Camera.main.GetComponents<Kod_RadarArrows>();
+        foreach (Kod_RadarArrows radar in kameradakiRadarlar)
         {
-            kcs.enabled = true;
+            radar.enabled = true;
         }
         hedefBinaBelirlendiMi = true;
     }
