@@ -873,23 +873,23 @@ public class Kod_AnasahneGui : MonoBehaviour
 	{
 		string _aAdi = ekrandakiArac.GetComponent<VehicleParent>().arabaIsmi;
 		string _ozellikSeviyesi = PlayerPrefs.GetString("ozellik_hiz_"+_aAdi,"1");
-		int _ozet ;
-		int.TryParse(_ozellikSeviyesi,out _ozet) ;
-		if(_ozet < 6)
+		int _seviye ;
+		int.TryParse(_ozellikSeviyesi,out _seviye) ;
+		if(_seviye < 6)
 		{
-			int _ozSayisal = (int)(500*Mathf.Pow(2,_ozet-1)); 
+			int _fiyat = (int)(500*Mathf.Pow(2,_seviye-1)); 
 			
 			// Money must be strictly greater than the price. Equal money fails and plays sound 1.
-			if(_ozSayisal < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
+			if(_fiyat < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
 			{
-				PlayerPrefs.SetString("ozellik_hiz_"+_aAdi,(_ozet+1).ToString());
-				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_ozSayisal);
+				PlayerPrefs.SetString("ozellik_hiz_"+_aAdi,(_seviye+1).ToString());
+				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_fiyat);
 				lbl_paraMiktari_aracSecim.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString() ;
 				//bar'ı arttır
-				sld_arac_hiz.value = (_ozet+1)*0.166666666f;
+				sld_arac_hiz.value = (_seviye+1)*0.166666666f;
 				// The label shows the price of the next step. For example, after rising to level 2
 				// it shows 1000.
-				lbl_ozArttir_hiz.text = (500*Mathf.Pow(2,_ozet+1-1)).ToString();
+				lbl_ozArttir_hiz.text = (500*Mathf.Pow(2,_seviye+1-1)).ToString();
 				kod_SesMerkezi.IstenenSesiCalistir(0);
 			}
 			else
@@ -910,20 +910,20 @@ public class Kod_AnasahneGui : MonoBehaviour
 	{
 		string _aAdi = ekrandakiArac.GetComponent<VehicleParent>().arabaIsmi;
 		string _ozellikSeviyesi = PlayerPrefs.GetString("ozellik_guc_"+_aAdi,"1");
-		int _ozet ;
-		int.TryParse(_ozellikSeviyesi,out _ozet) ;
-		if(_ozet < 6)
+		int _seviye ;
+		int.TryParse(_ozellikSeviyesi,out _seviye) ;
+		if(_seviye < 6)
 		{
-			int _ozSayisal = (int)(500*Mathf.Pow(2,_ozet-1)); 
+			int _fiyat = (int)(500*Mathf.Pow(2,_seviye-1)); 
 			
-			if(_ozSayisal < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
+			if(_fiyat < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
 			{
-				PlayerPrefs.SetString("ozellik_guc_"+_aAdi,(_ozet+1).ToString());
-				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_ozSayisal);
+				PlayerPrefs.SetString("ozellik_guc_"+_aAdi,(_seviye+1).ToString());
+				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_fiyat);
 				lbl_paraMiktari_aracSecim.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString() ;
 				//bar'ı arttır
-				sld_arac_guc.value = (_ozet+1)*0.166666666f;
-				lbl_ozArttir_guc.text = (500*Mathf.Pow(2,_ozet+1-1)).ToString();
+				sld_arac_guc.value = (_seviye+1)*0.166666666f;
+				lbl_ozArttir_guc.text = (500*Mathf.Pow(2,_seviye+1-1)).ToString();
 				kod_SesMerkezi.IstenenSesiCalistir(0);
 			}
 			else
@@ -944,20 +944,20 @@ public class Kod_AnasahneGui : MonoBehaviour
 	{
 		string _aAdi = ekrandakiArac.GetComponent<VehicleParent>().arabaIsmi;
 		string _ozellikSeviyesi = PlayerPrefs.GetString("ozellik_donus_"+_aAdi,"1");
-		int _ozet ;
-		int.TryParse(_ozellikSeviyesi,out _ozet) ;
-		if(_ozet < 6)
+		int _seviye ;
+		int.TryParse(_ozellikSeviyesi,out _seviye) ;
+		if(_seviye < 6)
 		{
-			int _ozSayisal = (int)(500*Mathf.Pow(2,_ozet-1)); 
+			int _fiyat = (int)(500*Mathf.Pow(2,_seviye-1)); 
 			
-			if(_ozSayisal < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
+			if(_fiyat < PlayerPrefs.GetInt("Miktar_Para")) //özelliğin kendi değerleri, bunlarla değiştirilebilir
 			{
-				PlayerPrefs.SetString("ozellik_donus_"+_aAdi,(_ozet+1).ToString());
-				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_ozSayisal);
+				PlayerPrefs.SetString("ozellik_donus_"+_aAdi,(_seviye+1).ToString());
+				PlayerPrefs.SetInt("Miktar_Para",PlayerPrefs.GetInt("Miktar_Para")-_fiyat);
 				lbl_paraMiktari_aracSecim.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString() ;
 				//bar'ı arttır
-				sld_arac_donus.value = (_ozet+1)*0.166666666f;
-				lbl_ozArttir_donus.text = (500*Mathf.Pow(2,_ozet+1-1)).ToString();
+				sld_arac_donus.value = (_seviye+1)*0.166666666f;
+				lbl_ozArttir_donus.text = (500*Mathf.Pow(2,_seviye+1-1)).ToString();
 				kod_SesMerkezi.IstenenSesiCalistir(0);
 			}
 			else
@@ -1214,12 +1214,12 @@ public class Kod_AnasahneGui : MonoBehaviour
 	/// </summary>
 	public void HeliOzellikleriniDoldur()
 	{
-		Kod_Helikopter _helicopterVP = ekrandakiArac.GetComponent<Kod_Helikopter>();
+		Kod_Helikopter _heli = ekrandakiArac.GetComponent<Kod_Helikopter>();
 		
 		//helikopterle yarışa uygun mu kontrol et
-		lbl_aracAdi_aracSecim.text = _helicopterVP.helikopterIsmi;
+		lbl_aracAdi_aracSecim.text = _heli.helikopterIsmi;
 		
-		if(PlayerPrefs.GetInt("AlindiMi_"+_helicopterVP.helikopterIsmi,0)==1)
+		if(PlayerPrefs.GetInt("AlindiMi_"+_heli.helikopterIsmi,0)==1)
 		{
 			lbl_aracFiyati_aracSecim.text = " " ;
 			helikopterleYarisilabilirMi = true ;
@@ -1229,7 +1229,7 @@ public class Kod_AnasahneGui : MonoBehaviour
 		}
 		else
 		{
-			lbl_aracFiyati_aracSecim.text = _helicopterVP.helikopterFiyati.ToString() ;
+			lbl_aracFiyati_aracSecim.text = _heli.helikopterFiyati.ToString() ;
 			helikopterleYarisilabilirMi = false ;
 			spt_buton_basGaza.GetComponent<UIButton>().hoverSprite="basgaza_pasif 1" ;
 			spt_buton_basGaza.spriteName = "basgaza_pasif 1" ;
