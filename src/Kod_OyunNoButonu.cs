@@ -51,7 +51,7 @@ public class Kod_OyunNoButonu : MonoBehaviour {
         // The purchase flag key is "Buton_<region>_<levelNo>".
         if (PlayerPrefs.GetInt("Buton_" + oyunBolgesi + "_" + oyunNo.ToString(), 0) == 1)
         {
-            spt_KilitGorseli.color = new Color(1f, 0.92f,0.016f);
+            spt_KilitGorseli.color = Color.yellow;
             lbl_bolumFiyati.text = " ";
             kilitliKalkmisMi = true;
         }
@@ -93,7 +93,7 @@ public class Kod_OyunNoButonu : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("Miktar_Para", oyuncununParasi - bolumFiyati);
                 PlayerPrefs.SetInt("Buton_"+oyunBolgesi+"_" + oyunNo.ToString(), 1);
-                spt_KilitGorseli.color = new Color(1f, 0.92f,0.016f);
+                spt_KilitGorseli.color = Color.yellow;
                 lbl_bolumFiyati.text = " ";
                 kod_AnasahneGui.lbl_paraMiktari_harita.text = PlayerPrefs.GetInt("Miktar_Para",0).ToString();
                 kilitliKalkmisMi = true;

@@ -53,7 +53,7 @@ public class Kod_SesMerkezi : MonoBehaviour {
             GetComponent<AudioSource>().PlayOneShot(sesListesi_Genel[sesIndeksi]);
         }
     }
-    public void SesAyarlariniGuncelle() //simdilik onemli degil
+    public void SesAyarlariniGuncelle()
     {
         // Rerunning Start applies changed settings without reloading the scene.
         Start();
